@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.IO;
+using UnityEngine.UI;
+
+public class scenesManager : MonoBehaviour
+{
+    public FileStream scoreData;
+    string filename = "C:/scoreData.txt";
+    public Text scoreText;
+    private void Start() {
+        scoreData = new FileStream(filename,FileMode.Open,FileAccess.Read);
+        StreamReader reader = new StreamReader(scoreData);
+        string dataString = reader.ReadLine();
+        scoreText.text = dataString;
+        scoreData.Close();
+        File.Delete(filename);
+    }
+    public void startGame()
+    {
+        SceneManager.LoadScene(1);
+    }
+    public void exitGame(){
+        Application.Quit();
+    }
+}

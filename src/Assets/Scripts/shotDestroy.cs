@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class shotDestroy : MonoBehaviour
+{
+    public float dTime; 
+    void Start()
+    {
+        Destroy(gameObject,dTime);
+    }
+
+    void Update()
+    {
+        
+    }
+}
