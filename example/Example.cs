@@ -8,7 +8,6 @@ public static class Example
 {
     public static void Main()
     {
-        System.IO.Directory.CreateDirectory("C:");
         Engine.scenes = [() => Make<restart>("menu"), Game, () => Make<scenesManager>("gameOver").scoreText = Make<Text>("score")];
         for (string line = ""; line != null && !Engine.quit; line = Console.ReadLine())
         {

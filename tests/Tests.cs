@@ -22,6 +22,8 @@ public class Tests
         return Run("");
     }
 
+    static readonly string Score = Path.Combine(Path.GetTempPath(), "scoreData.txt");
+
     static GameObject Find(string name) => Engine.objects.Find(g => g.name == name);
 
     static int Play(Func<bool> until)
@@ -93,7 +95,7 @@ public class Tests
         Assert.Equal(2, manager.life);
         Play(() => manager.lifeSR.sprite.name == "life1");
         Play(() => manager.life == 0);
-        Assert.Equal(manager.score.ToString(), File.ReadAllText("C:/scoreData.txt"));
+        Assert.Equal(manager.score.ToString(), File.ReadAllText(Score));
         Assert.Contains("gameOver", Run(""));
     }
 
@@ -101,9 +103,9 @@ public class Tests
     public void GameOverShowsTheScoreAndStartsAFreshGame()
     {
         Load(1);
-        File.WriteAllText("C:/scoreData.txt", "700");
+        File.WriteAllText(Score, "700");
         Assert.Contains("score 0.00 0.00 700", Load(2));
-        Assert.False(File.Exists("C:/scoreData.txt"));
+        Assert.False(File.Exists(Score));
         Assert.Contains("score 0.00 0.00 0\nlives 0.00 0.00 life3", Run("startGame"));
         Assert.Same(Find("gameManager").GetComponent<gameManager>(), gameManager.Instance);
     }

@@ -13,7 +13,7 @@ public class gameManager : MonoBehaviour
     public SpriteRenderer lifeSR;
     public Sprite life1;
     public Sprite life2;
-    string filename = "C:/scoreData.txt";
+    string filename = Path.Combine(Path.GetTempPath(), "scoreData.txt");
 
 
     private void Awake()

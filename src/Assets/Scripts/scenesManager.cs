@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class scenesManager : MonoBehaviour
 {
     public FileStream scoreData;
-    string filename = "C:/scoreData.txt";
+    string filename = Path.Combine(Path.GetTempPath(), "scoreData.txt");
     public Text scoreText;
     private void Start() {
         scoreData = new FileStream(filename,FileMode.Open,FileAccess.Read);
