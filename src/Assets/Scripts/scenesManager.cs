@@ -11,8 +11,7 @@ public class scenesManager : MonoBehaviour
     private void Start() {
         scoreData = new FileStream(filename,FileMode.Open,FileAccess.Read);
         StreamReader reader = new StreamReader(scoreData);
-        string dataString = reader.ReadLine();
-        scoreText.text = dataString;
+        scoreText.text = reader.ReadLine();
         scoreData.Close();
         File.Delete(filename);
     }
